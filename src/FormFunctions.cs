@@ -53,7 +53,7 @@ namespace WelsaDex
         /// </summary>
         public static string Get45or451FromRegistry()
         {
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full\"))
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full"))
             {
                 object release = key == null ? null : key.GetValue("Release");
                 if (release != null)
