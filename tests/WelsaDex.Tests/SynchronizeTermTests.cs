@@ -80,9 +80,9 @@ namespace WelsaDex.Tests
             Ui.Find<Button>(control, "buttonUpdate").PerformClick();
             Assert.Equal("3 updated", control.LabelResult.Text);
             Assert.False(control.UpdateButton.Enabled);
-            Assert.Equal(Link + "3", Ui.Execute("SELECT PropertyURI FROM SiteProperty WHERE SpecimenID = 2 AND PropertyID = 1"));
-            Assert.Equal("Soil | Mineral soil | Loam", Ui.Execute("SELECT PropertyHierarchyCache FROM SiteProperty WHERE SpecimenID = 3 AND PropertyID = 1"));
-            Assert.Equal(DBNull.Value, Ui.Execute("SELECT PropertyURI FROM SiteProperty WHERE SpecimenID = 4 AND PropertyID = 1"));
+            Assert.Equal(Link + "3", FormFunctions.SqlExecuteScalar("SELECT PropertyURI FROM SiteProperty WHERE SpecimenID = 2 AND PropertyID = 1", false));
+            Assert.Equal("Soil | Mineral soil | Loam", FormFunctions.SqlExecuteScalar("SELECT PropertyHierarchyCache FROM SiteProperty WHERE SpecimenID = 3 AND PropertyID = 1", false));
+            Assert.Null(FormFunctions.SqlExecuteScalar("SELECT PropertyURI FROM SiteProperty WHERE SpecimenID = 4 AND PropertyID = 1", false));
             Assert.Equal(0, Search(control).Rows.Count);
             Assert.Equal("No match found", control.LabelResult.Text);
         }
@@ -100,7 +100,7 @@ namespace WelsaDex.Tests
             result.Rows[0]["Update"] = false;
             Ui.Find<Button>(control, "buttonUpdate").PerformClick();
             Assert.Equal("2 updated", control.LabelResult.Text);
-            Assert.Equal(0L, Ui.Execute("SELECT count(*) FROM SiteProperty WHERE DisplayText = 'Loam' AND PropertyURI IS NOT NULL"));
+            Assert.Equal("0", FormFunctions.SqlExecuteScalar("SELECT count(*) FROM SiteProperty WHERE DisplayText = 'Loam' AND PropertyURI IS NOT NULL", false));
         }
 
         [Fact]
@@ -139,8 +139,8 @@ namespace WelsaDex.Tests
             Assert.Equal(new[] { "Vegetation | Forest | Beech forest", "Vegetation | Grassland | Meadow" }, Column(result, "Hierarchy"));
             Ui.Find<Button>(control, "buttonUpdate").PerformClick();
             Assert.Equal("2 updated", control.LabelResult.Text);
-            Assert.Equal("Beech forest", Ui.Execute("SELECT DisplayText FROM SiteProperty WHERE SpecimenID = 6 AND PropertyID = 2"));
-            Assert.Equal("Vegetation | Grassland | Meadow", Ui.Execute("SELECT PropertyHierarchyCache FROM SiteProperty WHERE SpecimenID = 7 AND PropertyID = 2"));
+            Assert.Equal("Beech forest", FormFunctions.SqlExecuteScalar("SELECT DisplayText FROM SiteProperty WHERE SpecimenID = 6 AND PropertyID = 2", false));
+            Assert.Equal("Vegetation | Grassland | Meadow", FormFunctions.SqlExecuteScalar("SELECT PropertyHierarchyCache FROM SiteProperty WHERE SpecimenID = 7 AND PropertyID = 2", false));
             Assert.Equal(0, Search(control).Rows.Count);
         }
 
@@ -162,8 +162,8 @@ namespace WelsaDex.Tests
             Ui.Choose(control, "comboBoxProject", "Alpine meadows");
             Ui.Choose(control, "comboBoxTableRestriction", "Vegetation");
             Assert.Equal(new[] { "Meadow" }, Column(Search(control), "DisplayText"));
-            Ui.Execute("INSERT INTO Specimen SELECT i, 'X-' || i, 1 FROM generate_series(100, 159) i; " +
-                "INSERT INTO SiteProperty SELECT i, 1, 'Sand' FROM generate_series(100, 159) i");
+            FormFunctions.SqlExecuteScalar("INSERT INTO Specimen SELECT i, 'X-' || i, 1 FROM generate_series(100, 159) i; " +
+                "INSERT INTO SiteProperty SELECT i, 1, 'Sand' FROM generate_series(100, 159) i", false);
             Ui.Choose(control, "comboBoxTableRestriction", "Soil type");
             Ui.Choose(control, "comboBoxTerminology", "Soil types");
             Ui.Choose(control, "comboBoxLanguage", "en");

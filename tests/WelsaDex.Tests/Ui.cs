@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Npgsql;
 using WelsaDex.Maintenance;
 using WelsaDex.Maintenance.Synchronize;
 using Xunit;
@@ -79,17 +78,7 @@ namespace WelsaDex.Tests
 
         public static void ResetSampleData()
         {
-            Execute(System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelsaDexSample.sql")));
-        }
-
-        public static object Execute(string SQL)
-        {
-            using (NpgsqlConnection connection = new NpgsqlConnection(FormFunctions.ConnectionString))
-            using (NpgsqlCommand command = new NpgsqlCommand(SQL, connection))
-            {
-                connection.Open();
-                return command.ExecuteScalar();
-            }
+            FormFunctions.SqlExecuteScalar(System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelsaDexSample.sql")), false);
         }
     }
 }
