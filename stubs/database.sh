@@ -14,8 +14,11 @@ if [ ! -f $DATA/PG_VERSION ]; then
     mkdir -p $DATA && chown postgres $DATA
     run "$BIN/initdb -A trust -U postgres -D $DATA" >/dev/null
 fi
-run "$BIN/pg_ctl -D $DATA status" >/dev/null ||
+# A pid file left by a server that was not shut down may name a live process: ask the port instead.
+if ! $BIN/pg_isready -q -h localhost -p $PORT; then
+    rm -f $DATA/postmaster.pid
     run "$BIN/pg_ctl -D $DATA -l $DATA/log -w -o \"-p $PORT -k /tmp -c listen_addresses=localhost\" start"
+fi
 psql() { PGOPTIONS="-c client_min_messages=warning" $BIN/psql -h localhost -p $PORT -U postgres -v ON_ERROR_STOP=1 -q "$@"; }
 for db in WelsaDex DiversityScientificTerms; do
     psql -d postgres -c "DROP DATABASE IF EXISTS \"$db\" WITH (FORCE)" -c "CREATE DATABASE \"$db\""
