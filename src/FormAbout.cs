@@ -75,6 +75,7 @@ namespace WelsaDex
 
             labelProduct.Text = Product;
             labelVersionText.Text = Version;
+            labelCompanyText.Text = Company;
         }
 
         /// <summary>
@@ -525,7 +526,14 @@ namespace WelsaDex
 
         private void linkLabelDotNet_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://dotnet.microsoft.com/download/dotnet-framework/net48");
+            try
+            {
+                System.Diagnostics.Process.Start("https://dotnet.microsoft.com/download/dotnet-framework/net48");
+            }
+            catch (System.Exception other)
+            {
+                MessageBox.Show(other.Message);
+            }
         }
     }
 }
