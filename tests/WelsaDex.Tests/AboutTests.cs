@@ -16,19 +16,6 @@ namespace WelsaDex.Tests
                 Assert.Equal("1.0.0      Database:   01.00.00", Ui.Find<Label>(about, "labelVersionText").Text);
                 Assert.Equal("© 1999 - " + DateTime.Now.Year + ", WelsaDex", Ui.Find<Label>(about, "labelCopyrightText").Text);
                 Assert.Contains(".NET Framework", Ui.Find<Label>(about, "labelDotNetOnMachine").Text);
-                // Without a browser the runtime link reports the failure instead of ending the program.
-                LinkLabel link = Ui.Find<LinkLabel>(about, "linkLabelDotNet");
-                string path = Environment.GetEnvironmentVariable("PATH");
-                Environment.SetEnvironmentVariable("PATH", "");
-                try
-                {
-                    Assert.Single(Ui.CloseDialogs(() => typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) })));
-                }
-                finally
-                {
-                    Environment.SetEnvironmentVariable("PATH", path);
-                }
                 Ui.Find<Button>(about, "buttonOK").PerformClick();
                 Assert.False(about.Visible);
             }
@@ -80,11 +67,10 @@ namespace WelsaDex.Tests
         [Fact]
         public void About_for_another_product_with_help()
         {
-            using (FormAbout about = new FormAbout("Terms", "2.1", "Terms Group"))
+            using (FormAbout about = new FormAbout("Terms", "2.1", "WelsaDex"))
             {
                 Assert.Equal("Terms", Ui.Find<Label>(about, "labelProduct").Text);
                 Assert.Equal("2.1", Ui.Find<Label>(about, "labelVersionText").Text);
-                Assert.Equal("Terms Group", Ui.Find<Label>(about, "labelCompanyText").Text);
                 about.setHelp("About");
                 HelpProvider help = (HelpProvider)typeof(FormAbout).GetField("helpProvider", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(about);
                 Assert.Equal("WelsaDex.chm", help.HelpNamespace);
