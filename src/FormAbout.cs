@@ -44,13 +44,12 @@ namespace WelsaDex
             //
             InitializeComponent();
 
-            labelProduct.Text = System.Windows.Forms.Application.ProductName.ToString();
-            labelVersionText.Text = System.Windows.Forms.Application.ProductVersion.ToString();
+            labelProduct.Text = System.Windows.Forms.Application.ProductName;
+            labelVersionText.Text = System.Windows.Forms.Application.ProductVersion;
             try
             {
                 string SQL = "SELECT dbo.Version()";
-                string S = "";
-                S = FormFunctions.SqlExecuteScalar( SQL, false );
+                string S = FormFunctions.SqlExecuteScalar( SQL, false );
                 // An empty result leaves only the application version. A null result or any failed
                 // query throws, and the catch below swallows it, so the dialog still opens without
                 // a database connection.
